@@ -1,0 +1,83 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Like quest07, except slot 1 is completed at stage 1 and the party stages are 4, 7, 10, 13 and
+/// 16.
+/// </summary>
+public class quest13 : MonoBehaviour
+{
+    bool isin;
+    // Start is called before the first frame update
+    void Start()
+    {
+        if (staticScript.questList[1] == 1)
+        {
+            isin = true;
+            staticScript.communicatePower += 50;
+            if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
+            staticScript.itemsBelongings[staticScript.questReward[1]] += 1;
+            staticScript.questList[1] = -1;
+        }
+
+        if ((staticScript.questList[2] == 4 || staticScript.questList[2] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        {
+            questOK(150, staticScript.questReward[2]);
+        }
+        else if ((staticScript.questList[3] == 4 || staticScript.questList[3] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        {
+            questOK(150, staticScript.questReward[3]);
+        }
+        else if ((staticScript.questList[2] == 7 || staticScript.questList[2] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        {
+            questOK(150, staticScript.questReward[2]);
+        }
+        else if ((staticScript.questList[3] == 7 || staticScript.questList[3] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        {
+            questOK(150, staticScript.questReward[3]);
+        }
+        else if ((staticScript.questList[2] == 10 || staticScript.questList[2] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        {
+            questOK(150, staticScript.questReward[2]);
+        }
+        else if ((staticScript.questList[3] == 10 || staticScript.questList[3] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        {
+            questOK(150, staticScript.questReward[3]);
+        }
+        else if ((staticScript.questList[2] == 13 || staticScript.questList[2] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        {
+            questOK(150, staticScript.questReward[2]);
+        }
+        else if ((staticScript.questList[3] == 13 || staticScript.questList[3] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        {
+            questOK(150, staticScript.questReward[3]);
+        }
+        else if ((staticScript.questList[2] == 16 || staticScript.questList[2] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        {
+            questOK(150, staticScript.questReward[2]);
+        }
+        else if ((staticScript.questList[3] == 16 || staticScript.questList[3] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        {
+            questOK(150, staticScript.questReward[3]);
+        }
+
+        // isin joins both sources so the effects play only once.
+        if (isin)
+        {
+            Instantiate(Resources.Load("object/AudioComplete"), transform);
+            Instantiate(Resources.Load("object/eff/TextComplete"), GameObject.Find("Canvas").transform);
+        }
+    }
+
+    /// <summary>
+    /// Caps power at 999 and marks the reward-id index as -1.
+    /// </summary>
+    void questOK(int communicatePower, int questReward)
+    {
+        isin = true;
+        staticScript.communicatePower += communicatePower;
+        if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
+        staticScript.itemsBelongings[questReward] += 1;
+        staticScript.questList[questReward] = -1;
+    }
+}
