@@ -22,7 +22,7 @@ public class KanonFinalSkill : MonoBehaviour
     {        
         if(collision.tag == "mob")
         {
-            collision.gameObject.GetComponent<npcCtrl>().isDamageDouble = true;
+            collision.gameObject.GetComponent<BossCtrl>().isDamageDouble = true;
         }
 
         if(collision.tag == "player")
@@ -37,7 +37,7 @@ public class KanonFinalSkill : MonoBehaviour
     {        
         if(collision.tag == "mob")
         {
-            collision.gameObject.GetComponent<npcCtrl>().isDamageDouble = false;
+            collision.gameObject.GetComponent<BossCtrl>().isDamageDouble = false;
         }
 
         if(collision.tag == "player")

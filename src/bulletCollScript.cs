@@ -19,8 +19,8 @@ public class bulletCollScript : MonoBehaviour
         {
             try
             {
-                collision.gameObject.GetComponent<npcCtrl>().hpDown(power);
-                // The bullet is destroyed only after a hit succeeds, so a mob without npcCtrl
+                collision.gameObject.GetComponent<BossCtrl>().hpDown(power);
+                // The bullet is destroyed only after a hit succeeds, so a mob without BossCtrl
                 // leaves it alive.
                 if (!isMulti)
                 {

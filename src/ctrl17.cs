@@ -65,74 +65,74 @@ public class ctrl17 : MonoBehaviour
         if ((staticScript.questList[2] == 21 || staticScript.questList[2] == 21)
             && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(250, staticScript.questReward[2]);
+            questOK(250, 2);
         }
         else if ((staticScript.questList[3] == 21 || staticScript.questList[3] == 21)
             && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(250, staticScript.questReward[3]);
+            questOK(250, 3);
         }
 
 
         else if ((staticScript.questList[2] == 22 || staticScript.questList[2] == 22)
             && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(250, staticScript.questReward[2]);
+            questOK(250, 2);
         }
         else if ((staticScript.questList[3] == 22 || staticScript.questList[3] == 22)
             && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(250, staticScript.questReward[3]);
+            questOK(250, 3);
         }
 
 
         else if ((staticScript.questList[2] == 23 || staticScript.questList[2] == 23)
             && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(250, staticScript.questReward[2]);
+            questOK(250, 2);
         }
         else if ((staticScript.questList[3] == 23 || staticScript.questList[3] == 23)
             && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(250, staticScript.questReward[3]);
+            questOK(250, 3);
         }
 
 
         else if ((staticScript.questList[2] == 24 || staticScript.questList[2] == 24)
             && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(250, staticScript.questReward[2]);
+            questOK(250, 2);
         }
         else if ((staticScript.questList[3] == 24 || staticScript.questList[3] == 24)
             && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(250, staticScript.questReward[3]);
+            questOK(250, 3);
         }
 
 
         else if ((staticScript.questList[2] == 25 || staticScript.questList[2] == 25)
             && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(250, staticScript.questReward[2]);
+            questOK(250, 2);
         }
         else if ((staticScript.questList[3] == 25 || staticScript.questList[3] == 25)
             && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(250, staticScript.questReward[3]);
+            questOK(250, 3);
         }
     }
     /// <summary>
-    /// Adds power capped at 999, e.g. 900 + 250 gives 999. The same reward value is used both for
-    /// the item count and for the questList entry that is cleared to -1.
+    /// Adds power capped at 999, e.g. 900 + 250 gives 999. The slot's reward value is the item
+    /// counted, and the slot's questList entry is cleared to -1.
     /// </summary>
-    void questOK(int communicatePower , int questReward)
+    void questOK(int communicatePower , int slot)
     {
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999)
         {
             staticScript.communicatePower = 999;
         }
-        staticScript.itemsBelongings[questReward]++;
-        staticScript.questList[questReward] = -1;
+        staticScript.itemsBelongings[staticScript.questReward[slot]]++;
+        staticScript.questList[slot] = -1;
     }
 }

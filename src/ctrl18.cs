@@ -30,7 +30,7 @@ public class ctrl18 : MonoBehaviour
         }
         // Once the player passes x = -8.22, input is locked, the player is turned to face +x, the
         // animation is set and imi is shown. After 3 seconds control returns and the scene objects
-        // are turned on.
+        // are turned on; once imi's hp is gone, BossDie takes the player home.
         if(mission == 0)
         {
             if (miyakoOBJ.transform.position.x > -8.22)
@@ -50,9 +50,13 @@ public class ctrl18 : MonoBehaviour
         }else if(mission == 2)
         {
             miyakoOBJ.GetComponent<miyakoCtrl>().canAction = true;
-            imi.GetComponent<npcCtrl>().enabled=true;
+            imi.GetComponent<BossCtrl>().enabled=true;
             audios.SetActive(true);
             imj.SetActive(true);
+            mission++;
+        }else if(mission == 3 && !imi.GetComponent<BossCtrl>().isLife())
+        {
+            Instantiate(Resources.Load("object/eff/BossDie"), imi.transform.position + new Vector3(0,7,0), imi.transform.rotation);
             mission++;
         }
     }

@@ -22,7 +22,7 @@ public class mobChance : MonoBehaviour
     {
         if (collision.tag == "mob")
         {
-            collision.gameObject.GetComponent<npcCtrl>().NpcTurnround();
+            collision.gameObject.GetComponent<BossCtrl>().NpcTurnround();
         }
     }
 

@@ -28,43 +28,43 @@ public class quest07 : MonoBehaviour
         {
             // Each pair of checks (slot 2, then slot 3) is paid to the same questOK, and the only
             // thing that differs between the pairs is the stage and member tested.
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 5 || staticScript.questList[3] == 5) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 8 || staticScript.questList[2] == 8) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 8 || staticScript.questList[3] == 8) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 11 || staticScript.questList[2] == 11) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 11 || staticScript.questList[3] == 11) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 14 || staticScript.questList[2] == 14) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 14 || staticScript.questList[3] == 14) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 17 || staticScript.questList[2] == 17) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 17 || staticScript.questList[3] == 17) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
 
         // The effect plays once, even if both the slot-1 and the party quest were completed.
@@ -76,15 +76,15 @@ public class quest07 : MonoBehaviour
     }
 
     /// <summary>
-    /// communicatePower is capped at 999. The reward id is used both as the item index and as the
-    /// quest index that gets marked -1.
+    /// communicatePower is capped at 999. The slot's reward id is the item index, and the slot is
+    /// marked -1.
     /// </summary>
-    void questOK(int communicatePower, int questReward)
+    void questOK(int communicatePower, int slot)
     {
         isin = true;
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
-        staticScript.itemsBelongings[questReward] += 1;
-        staticScript.questList[questReward] = -1;
+        staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;
+        staticScript.questList[slot] = -1;
     }
 }

@@ -13,43 +13,43 @@ public class quest08 : MonoBehaviour
         // At most one branch fires, so at most one completion is paid for each scene load.
         if ((staticScript.questList[2] == 3 || staticScript.questList[2] == 3) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 3 || staticScript.questList[3] == 3) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 6 || staticScript.questList[2] == 6) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 6 || staticScript.questList[3] == 6) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 9 || staticScript.questList[2] == 9) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 9 || staticScript.questList[3] == 9) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 12 || staticScript.questList[2] == 12) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 12 || staticScript.questList[3] == 12) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 15 || staticScript.questList[2] == 15) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 15 || staticScript.questList[3] == 15) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
 
     }
@@ -57,14 +57,14 @@ public class quest08 : MonoBehaviour
     /// <summary>
     /// Plays the effects, then adds power (capped at 999) and one reward item.
     /// </summary>
-    void questOK(int communicatePower, int questReward)
+    void questOK(int communicatePower, int slot)
     {
         Instantiate(Resources.Load("object/AudioComplete"), transform);
         Instantiate(Resources.Load("object/eff/TextComplete"), GameObject.Find("Canvas").transform);
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
-        staticScript.itemsBelongings[questReward] += 1;
-        // Marks questList at the reward id, not at the slot it was read from.
-        staticScript.questList[questReward] = -1;
+        staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;
+        // Marks the slot the quest was read from, so it is not paid again.
+        staticScript.questList[slot] = -1;
     }
 }

@@ -22,43 +22,43 @@ public class quest13 : MonoBehaviour
 
         if ((staticScript.questList[2] == 4 || staticScript.questList[2] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 4 || staticScript.questList[3] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 7 || staticScript.questList[2] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 7 || staticScript.questList[3] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 10 || staticScript.questList[2] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 10 || staticScript.questList[3] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 13 || staticScript.questList[2] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 13 || staticScript.questList[3] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
         else if ((staticScript.questList[2] == 16 || staticScript.questList[2] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[2]);
+            questOK(150, 2);
         }
         else if ((staticScript.questList[3] == 16 || staticScript.questList[3] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
-            questOK(150, staticScript.questReward[3]);
+            questOK(150, 3);
         }
 
         // isin joins both sources so the effects play only once.
@@ -70,14 +70,14 @@ public class quest13 : MonoBehaviour
     }
 
     /// <summary>
-    /// Caps power at 999 and marks the reward-id index as -1.
+    /// Caps power at 999 and marks the slot as -1.
     /// </summary>
-    void questOK(int communicatePower, int questReward)
+    void questOK(int communicatePower, int slot)
     {
         isin = true;
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
-        staticScript.itemsBelongings[questReward] += 1;
-        staticScript.questList[questReward] = -1;
+        staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;
+        staticScript.questList[slot] = -1;
     }
 }

@@ -29,64 +29,64 @@ public class quest15 : MonoBehaviour
         // The party quests here grant 300 power, and only the first match is paid.
         if ((staticScript.questList[2] == 26 || staticScript.questList[2] == 26) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
-            questOK(300, staticScript.questReward[2]);
+            questOK(300, 2);
         }
         else if ((staticScript.questList[3] == 26 || staticScript.questList[3] == 26) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
 
-            questOK(300, staticScript.questReward[3]);
+            questOK(300, 3);
         }
         else if ((staticScript.questList[2] == 27 || staticScript.questList[2] == 27) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
 
-            questOK(300, staticScript.questReward[2]);
+            questOK(300, 2);
         }
         else if ((staticScript.questList[3] == 27 || staticScript.questList[3] == 27) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
 
-            questOK(300, staticScript.questReward[3]);
+            questOK(300, 3);
         }
         else if ((staticScript.questList[2] == 28 || staticScript.questList[2] == 28) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
 
-            questOK(300, staticScript.questReward[2]);
+            questOK(300, 2);
         }
         else if ((staticScript.questList[3] == 28 || staticScript.questList[3] == 28) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
 
-            questOK(300, staticScript.questReward[3]);
+            questOK(300, 3);
         }
         else if ((staticScript.questList[2] == 29 || staticScript.questList[2] == 29) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
 
-            questOK(300, staticScript.questReward[2]);
+            questOK(300, 2);
         }
         else if ((staticScript.questList[3] == 29 || staticScript.questList[3] == 29) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
 
-            questOK(300, staticScript.questReward[3]);
+            questOK(300, 3);
         }
         else if ((staticScript.questList[2] == 30 || staticScript.questList[2] == 30) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
 
-            questOK(300, staticScript.questReward[2]);
+            questOK(300, 2);
         }
         else if ((staticScript.questList[3] == 30 || staticScript.questList[3] == 30) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
 
-            questOK(300, staticScript.questReward[3]);
+            questOK(300, 3);
         }
 
     }
 
     /// <summary>
-    /// Adds power capped at 999, adds one reward item, and marks the reward-id index as -1.
+    /// Adds power capped at 999, adds one reward item, and marks the slot as -1.
     /// </summary>
-    void questOK(int communicatePower, int questReward)
+    void questOK(int communicatePower, int slot)
     {
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
-        staticScript.itemsBelongings[questReward] += 1;
-        staticScript.questList[questReward] = -1;
+        staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;
+        staticScript.questList[slot] = -1;
     }
 }

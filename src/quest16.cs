@@ -36,76 +36,75 @@ public class quest16 : MonoBehaviour {
 		// only one of these rewards is paid per start.
 		if(staticScript.questList[2] == 31 || staticScript.questList[2] == 31) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 31 || staticScript.questList[3] == 31) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 32 || staticScript.questList[2] == 32) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 32 || staticScript.questList[3] == 32) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 33 || staticScript.questList[2] == 33) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 33 || staticScript.questList[3] == 33) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 34 || staticScript.questList[2] == 34) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 34 || staticScript.questList[3] == 34) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 35 || staticScript.questList[2] == 35) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 35 || staticScript.questList[3] == 35) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 			}
 		}
 	}
 
 	/// <summary>
-	/// Adds the given power clamped to 999, then adds one of the reward item and clears questList
-	/// at the index passed in.
+	/// Adds the given power clamped to 999, then adds one of the slot's reward item and clears
+	/// questList at that slot.
 	/// </summary>
-	private void questOK(int communicatePower,int questReward) {
+	private void questOK(int communicatePower,int slot) {
 		staticScript.communicatePower += communicatePower;
 		if(staticScript.communicatePower > 999) {
 			staticScript.communicatePower = 999;
 		}
-		staticScript.itemsBelongings[questReward] ++;
-		// The index here is the reward id passed by the caller, not the slot number 2 or 3.
-		staticScript.questList[questReward] = -1;
+		staticScript.itemsBelongings[staticScript.questReward[slot]] ++;
+		staticScript.questList[slot] = -1;
 	}
 }

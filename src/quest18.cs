@@ -30,77 +30,75 @@ public class quest18 : MonoBehaviour {
 		// first match pays at most one reward.
 		if(staticScript.questList[2] == 36 || staticScript.questList[2] == 36) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 36 || staticScript.questList[3] == 36) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 37 || staticScript.questList[2] == 37) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 37 || staticScript.questList[3] == 37) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 38 || staticScript.questList[2] == 38) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 38 || staticScript.questList[3] == 38) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 39 || staticScript.questList[2] == 39) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 39 || staticScript.questList[3] == 39) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 				return;
 			}
 		}
 		if(staticScript.questList[2] == 40 || staticScript.questList[2] == 40) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
-				questOK(300, staticScript.questReward[2]);
+				questOK(300, 2);
 				return;
 			}
 		}
 		if(staticScript.questList[3] == 40 || staticScript.questList[3] == 40) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
-				questOK(300, staticScript.questReward[3]);
+				questOK(300, 3);
 			}
 		}
 	}
 
 	/// <summary>
-	/// Clamps the score to 999 after adding, then grants one item and writes -1 at the reward index
-	/// given.
+	/// Clamps the score to 999 after adding, then grants the slot's reward item and writes -1 at the
+	/// slot given.
 	/// </summary>
-	private void questOK(int communicatePower, int questReward) {
+	private void questOK(int communicatePower, int slot) {
 		staticScript.communicatePower += communicatePower;
 		if(staticScript.communicatePower > 999) {
 			staticScript.communicatePower = 999;
 		}
-		staticScript.itemsBelongings[questReward] ++;
-		// The caller passes the reward id here, so the index used is that id and not the slot
-		// number.
-		staticScript.questList[questReward] = -1;
+		staticScript.itemsBelongings[staticScript.questReward[slot]] ++;
+		staticScript.questList[slot] = -1;
 	}
 }
