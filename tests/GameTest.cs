@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -13,11 +16,21 @@ using Xunit;
 public abstract class GameTest
 {
     protected const float dt = 1f / 60f;
+    static readonly MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+    static readonly Dictionary<FieldInfo, object> first = typeof(staticScript).GetFields(BindingFlags.Static | BindingFlags.Public).ToDictionary(f => f, f => Copy(f.GetValue(null)));
+
+    static object Copy(object value)
+    {
+        return value is Array a ? a.Clone() : value is List<skillItems> l ? l.Select(x => (skillItems)clone.Invoke(x, null)).ToList() : value;
+    }
 
     protected GameTest()
     {
         EngineHost.Clear();
-        typeof(staticScript).TypeInitializer.Invoke(null, null);
+        foreach (var field in first)
+        {
+            field.Key.SetValue(null, Copy(field.Value));
+        }
         UnityEngine.Random.InitState(1);
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Stage.RegisterPrefabs();
