@@ -113,6 +113,7 @@ public static class Stage
         Resources.Load<GameObject>("object/eff/[Effect]SkillHana03").GetComponent<bulletCollScript>().isMulti = false;
         Prefab("object/eff/[Effect]KanonSkill02", new Vector2(10f, 10f), typeof(KanonFinalSkill));
         Prefab("object/CommunicationPower", new Vector2(1f, 1f), typeof(ComPowScript), typeof(Rigidbody2D));
+        Resources.Load<GameObject>("object/CommunicationPower").GetComponent<Rigidbody2D>().gravityScale = 0f;
         Prefab("object/eff/BossDie", Vector2.zero, typeof(bossDieScript));
     }
 

@@ -12,6 +12,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 
+        /// <summary>The objects in the scene, children included, in the order they were made.</summary>
+        public static IReadOnlyList<GameObject> Objects { get { return scene; } }
+
         /// <summary>Exceptions that scripts threw in lifecycle or message calls (Unity logs them and goes on).</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
