@@ -49,10 +49,11 @@ public static class Program
             GameObject a = GameObject.Find("Doll" + staticScript.partyMemberA + "(Clone)");
             GameObject b = GameObject.Find("Doll" + staticScript.partyMemberB + "(Clone)");
             BossCtrl mob = GameObject.Find("Mob01").GetComponent<BossCtrl>();
-            line += string.Format(" heroine x {0,6:F2}  companions x {1,6:F2} {2,6:F2}  power {3}  townsperson hp {4}  cards {5} {6} {7}",
+            line += string.Format(" heroine x {0,6:F2} y {9,5:F2}  companions x {1,6:F2} {2,6:F2}  power {3}  townsperson hp {4}  cards {5} {6}, {7} {8}",
                 miyako.transform.position.x, a.transform.position.x, b.transform.position.x, staticScript.communicatePower,
-                mob.hpBar.GetComponent<SpriteRenderer>().size.x, staticScript.skillDbs[staticScript.SkillSelectedA].names + " " + staticScript.skillDbs[staticScript.SkillSelectedA].number,
-                "/", staticScript.skillDbs[staticScript.SkillSelectedB].names + " " + staticScript.skillDbs[staticScript.SkillSelectedB].number);
+                mob.hpBar.GetComponent<SpriteRenderer>().size.x,
+                staticScript.skillDbs[staticScript.SkillSelectedA].names, staticScript.skillDbs[staticScript.SkillSelectedA].number,
+                staticScript.skillDbs[staticScript.SkillSelectedB].names, staticScript.skillDbs[staticScript.SkillSelectedB].number, miyako.transform.position.y);
         }
         Console.WriteLine(line);
     }

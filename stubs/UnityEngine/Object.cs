@@ -185,7 +185,6 @@ namespace UnityEngine
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
         public Vector3 right { get { return rotation * new Vector3(1f, 0f, 0f); } }
         public Vector3 forward { get { return rotation * new Vector3(0f, 0f, 1f); } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
         /// <summary>Setting the parent keeps the world position.</summary>

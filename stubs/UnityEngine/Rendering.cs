@@ -105,11 +105,10 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         Dictionary<string, int> integers = new Dictionary<string, int>();
-        public string playedState;
 
         public void SetInteger(string name, int value) { integers[name] = value; }
         public int GetInteger(string name) { return integers.TryGetValue(name, out int v) ? v : 0; }
-        public void Play(string stateName, int layer, float normalizedTime) { playedState = stateName; }
+        public void Play(string stateName, int layer, float normalizedTime) { }
 
         internal override Component Copy()
         {
