@@ -83,7 +83,6 @@ namespace UnityEngine
                 body.transform.position = to;
             }
 
-            colliders = Colliders();
             var now = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
             for (int i = 0; i < colliders.Count; i++)
             {
