@@ -123,16 +123,16 @@ public class vacScript : MonoBehaviour {
 		else if(mission == 9) {
 			mgs.setImage(Resources.Load<Sprite>("image/tachie/" + images));
 			string statement = string.Empty;
-			if(listss[0] == 2) {
+			if(listss[2] == 2) {
 				statement = "いまは素晴らしいと思っています";
 			}
-			else if(listss[0] == 1) {
+			else if(listss[2] == 1) {
 				statement = "いまは普通と思っています";
 			}
 			else {
 				statement = "いまのはだめと思っています";
 			}
-			// Later checks overwrite the sentence chosen from listss[0]; the last matching rule
+			// Later checks overwrite the sentence chosen from listss[2]; the last matching rule
 			// wins.
 			if(listss[0] == listss[2] && listss[0] != listss[1]) {
 				if(listss[0] == 2) {

@@ -183,7 +183,7 @@ public class CookingTests : GameTest
         Run(3.1f);
         Assert.Equal("ねぇ、はなちゃん、わたしのことどう思う？", box.tty.text);
         Assert.Equal("わたてんたちえ06", box.img.sprite.name);
-        string[] lines = { "みゃさんのこと...？", "初めは素晴らしいのお姉さんと思いますが、", "でもね、やっぱりそうじゃない", "いまは素晴らしいと思っています", "そっか、よかった..." };
+        string[] lines = { "みゃさんのこと...？", "初めは素晴らしいのお姉さんと思いますが、", "でもね、やっぱりそうじゃない", "いまは普通と思っています", "そっか、よかった..." };
         foreach (string line in lines)
         {
             Run(3f);
