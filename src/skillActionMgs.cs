@@ -730,7 +730,7 @@ public class skillActionMgs : MonoBehaviour
     private void KanonSupport(GameObject go)
     {
         Instantiate(Resources.Load<GameObject>("object/eff/[Effect]KanonSkill01"), go.transform.position + new Vector3(0f, 11f, 0f), new Quaternion());
-        if (staticScript.SkillSelectedB != 20)
+        if (staticScript.SkillSelectedB != 20 && staticScript.SkillSelectedB != -1)
         {
             if (staticScript.skillDbs[staticScript.SkillSelectedB].number == 0)
             {
@@ -741,7 +741,7 @@ public class skillActionMgs : MonoBehaviour
                 staticScript.skillDbs[staticScript.SkillSelectedB].number += 1;
             }
         }
-        if (staticScript.SkillSelectedA != 20)
+        if (staticScript.SkillSelectedA != 20 && staticScript.SkillSelectedA != -1)
         {
             if (staticScript.skillDbs[staticScript.SkillSelectedA].number == 0)
             {

@@ -151,6 +151,14 @@ public class SkillTests : GameTest
         Run(1f);
         Press(KeyCode.E);
         Assert.Equal(999, staticScript.communicatePower);
+
+        EngineHost.Clear();
+        Stage.RegisterPrefabs();
+        staticScript.skillDbs[20].number = 3;
+        Start("Kanon", string.Empty, 20, -1);
+        Press(KeyCode.E);
+        Assert.Equal(2, Cards(20));
+        Assert.Empty(EngineHost.Errors);
     }
 
     [Fact]
