@@ -26,6 +26,7 @@ public class HeroineTests : GameTest
     [Fact]
     public void KeysWalkRunGuardAndStopAtTheBorder()
     {
+        Stage.Party("Hinata", string.Empty);
         Run(dt);
         Input.SetKey(KeyCode.D, true);
         Run(1f);
@@ -51,6 +52,16 @@ public class HeroineTests : GameTest
         Run(1f);
         Assert.InRange(miyako.transform.position.x, 120f, 120.2f);
         Assert.Equal(0, Mission);
+
+        Input.SetAxis("X axis", -1f);
+        Run(1f);
+        Assert.InRange(miyako.transform.position.x, 114.9f, 115.3f);
+        Assert.True(miyako.transform.localScale.x > 0);
+
+        Assert.Equal(0, staticScript.SkillSelectedA);
+        Input.SetAxis("3th axis", 1f);
+        Run(0.5f);
+        Assert.Equal(1, staticScript.SkillSelectedA);
     }
 
     [Fact]

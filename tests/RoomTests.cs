@@ -10,7 +10,7 @@ public class RoomTests : GameTest
     {
         Stage.Party("Hinata", string.Empty);
         staticScript.questList = new[] { -1, -1, 21, -1 };
-        staticScript.questReward = new[] { 0, 0, 2, 0 };
+        staticScript.questReward = new[] { 0, 0, 4, 0 };
         GameObject miyako = Stage.Street();
         miyakoCtrl ctrl = miyako.GetComponent<miyakoCtrl>();
         ctrl.canAction = false;
@@ -58,7 +58,7 @@ public class RoomTests : GameTest
         Assert.Equal("OK", zones[3].tty.text);
         Assert.Equal(new Vector3(50f, 7f, 0f), Find("BossDie(Clone)").transform.position);
         Assert.Equal(550, staticScript.communicatePower);
-        Assert.Equal(2, staticScript.itemsBelongings[2]);
+        Assert.Equal(2, staticScript.itemsBelongings[4]);
         Assert.Equal(-1, staticScript.questList[2]);
     }
 }

@@ -102,7 +102,7 @@ public class SkillTests : GameTest
         GameObject shield = miyako.GetComponent<miyakoCtrl>().koyoriShiled;
         Assert.True(shield.activeSelf);
         float hidden = 0f;
-        for (; shield.activeSelf; hidden += dt)
+        for (; shield.activeSelf && hidden < 8f; hidden += dt)
         {
             Run(dt);
         }
