@@ -164,8 +164,8 @@ public static class Stage
         ctrl.hanaShiled.SetActive(false);
         ctrl.koyoriShiled.SetActive(false);
         Make("CameraFollowPoints", miyako.transform, new Vector3(0f, 8f, 0f));
-        Make("PartyPointA", miyako.transform, new Vector3(-4f, 0f, 0f));
-        Make("PartyPointB", miyako.transform, new Vector3(-7f, 0f, 0f));
+        Make("PartyPointA", miyako.transform, new Vector3(4f, 0f, 0f));
+        Make("PartyPointB", miyako.transform, new Vector3(7f, 0f, 0f));
         Make("MiyakoBar", null, Vector3.zero, typeof(SpriteRenderer));
 
         Transform canvas = Make("Canvas", null, Vector3.zero, typeof(RectTransform)).transform;

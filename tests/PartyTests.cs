@@ -14,20 +14,30 @@ public class PartyTests : GameTest
         Run(0.5f);
         GameObject hinata = Find("DollHinata(Clone)");
         Assert.Equal(1, hinata.GetComponent<Animator>().GetInteger("mission"));
-        Assert.True(hinata.transform.localScale.x > 0);
+        Assert.True(hinata.transform.localScale.x < 0);
         Run(3f);
-        Assert.Equal(-4f, hinata.transform.position.x, 1);
+        Assert.Equal(4f, hinata.transform.position.x, 1);
         Assert.Equal(0, hinata.GetComponent<Animator>().GetInteger("mission"));
 
+        // She walks right, then left: the companion stays behind her both ways.
+        foreach (var (key, behind) in new[] { (KeyCode.D, -4f), (KeyCode.A, 4f) })
+        {
+            Input.SetKey(key, true);
+            Run(2f);
+            Input.SetKey(key, false);
+            Run(3f);
+            Assert.Equal(X("DollMiyako") + behind, hinata.transform.position.x, 1);
+        }
+
         Find("DollMiyako").transform.position = new Vector3(-10f, 0f, 0f);
-        Run(3f);
+        Run(4f);
         Assert.Equal(-20f, hinata.transform.position.x, 1);
 
         Find("DollMiyako").transform.position = new Vector3(10f, 0f, 0f);
         Run(0.5f);
         Assert.True(hinata.transform.localScale.x < 0);
         Run(3f);
-        Assert.Equal(6f, hinata.transform.position.x, 1);
+        Assert.Equal(14f, hinata.transform.position.x, 1);
         Assert.Empty(EngineHost.Errors);
     }
 }

@@ -26,7 +26,7 @@ public class RoomTests : GameTest
         ctrl17c[] zones = new ctrl17c[4];
         for (int i = 0; i < 4; i++)
         {
-            zones[i] = Trigger("Zone" + i, new Vector3(i < 3 ? 60f : 56f, 5f, 0f), new Vector2(2f, 10f), typeof(ctrl17c)).GetComponent<ctrl17c>();
+            zones[i] = Trigger("Zone" + i, new Vector3(i < 3 ? 60f : 64f, 5f, 0f), new Vector2(2f, 10f), typeof(ctrl17c)).GetComponent<ctrl17c>();
             zones[i].tty = Stage.Make("ZoneText" + i, null, Vector3.zero, typeof(Text)).GetComponent<Text>();
         }
         room.a = zones[0];
@@ -44,7 +44,7 @@ public class RoomTests : GameTest
         miyako.transform.position = new Vector3(60f, 0f, 0f);
         Run(2f);
         Assert.Equal("8", zones[0].tty.text);
-        miyako.transform.position = new Vector3(0f, 0f, 0f);
+        miyako.transform.position = new Vector3(100f, 0f, 0f);
         Run(1f);
         Assert.Equal("8", zones[0].tty.text);
         Assert.Null(Find("TextComplete(Clone)"));

@@ -91,7 +91,7 @@ public class SkillTests : GameTest
         Run(3f);
         GameObject koyori = Find("DollKoyori(Clone)");
         Press(KeyCode.E);
-        Assert.Equal(-4f, miyako.transform.position.x, 1);
+        Assert.Equal(4f, miyako.transform.position.x, 1);
         Assert.Equal(0f, miyako.transform.position.z);
         Assert.Equal(0f, koyori.transform.position.x, 1);
         Assert.Equal(200f, koyori.transform.position.z);
@@ -172,7 +172,7 @@ public class SkillTests : GameTest
         {
             Assert.Equal(0.1f * i, arrows[i].waitTime, 3);
             Vector3 right = arrows[i].transform.right;
-            Assert.Equal(60f - 2f * i, (float)(System.Math.Atan2(right.y, right.x) * 180 / System.Math.PI), 2);
+            Assert.Equal(120f + 2f * i, (float)(System.Math.Atan2(right.y, right.x) * 180 / System.Math.PI), 2);
         }
         Assert.Equal(Camera.main.transform.position.y + 12f, arrows[0].transform.position.y, 2);
     }

@@ -174,11 +174,39 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
         public Quaternion localRotation = Quaternion.identity;
 
-        // Plainly: a child sits at its parent's position plus its local offset (no parent rotation or scale).
+        // Plainly: a child sits at its parent's position plus its local offset times the parent's world
+        // scale, so a child mirrors when its parent's x scale flips (no parent rotation).
         public Vector3 position
         {
-            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+            get
+            {
+                if (parentTransform == null)
+                {
+                    return localPosition;
+                }
+                Vector3 s = parentTransform.worldScale;
+                return parentTransform.position + new Vector3(localPosition.x * s.x, localPosition.y * s.y, localPosition.z * s.z);
+            }
+            set
+            {
+                if (parentTransform == null)
+                {
+                    localPosition = value;
+                    return;
+                }
+                Vector3 s = parentTransform.worldScale;
+                Vector3 offset = value - parentTransform.position;
+                localPosition = new Vector3(offset.x / s.x, offset.y / s.y, offset.z / s.z);
+            }
+        }
+
+        Vector3 worldScale
+        {
+            get
+            {
+                Vector3 s = parentTransform == null ? new Vector3(1f, 1f, 1f) : parentTransform.worldScale;
+                return new Vector3(s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
+            }
         }
 
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
