@@ -114,9 +114,8 @@ public class cookScript : MonoBehaviour
                 mgs.setText("素材が足りないな");
                 return;
             }
-            // Using the same sweet as both main and sub ingredient needs more than two in stock;
-            // one or two is rejected.
-            if (staticScript.itemsBelongings[pos1] <= 2 && pos1 == pos2 )
+            // Using the same sweet as both main and sub ingredient spends two, so one is rejected.
+            if (staticScript.itemsBelongings[pos1] < 2 && pos1 == pos2 )
             {
                 mgs.setText("素材が足りないな");
                 return;

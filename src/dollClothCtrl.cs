@@ -445,11 +445,10 @@ public class dollClothCtrl : MonoBehaviour
 
     public void randomHair()
     {
-        // Random.Range leaves out its upper bound, so the bound decides which names in each list
-        // can be drawn.
-        hairFront.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "前髪あかり", "前髪こより", "前髪はな", "前髪まつもと", "前髪星野お母さん", "前髪松本妹", "前髪あかりお母さん", "前髪かのん", "前髪ひなた" }[Random.Range(0, 8)]);
-        hairBack.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "後ろ髪あかりお母さん", "後ろ髪かのん", "後ろ髪はな", "後ろ髪こより", "後ろ髪ひなた", "後ろ髪みやこ", "後ろ髪白咲お母さん" }[Random.Range(0, 6)]);
-        hairSide.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "横髪あかり", "横髪かのん", "横髪こより", "横髪はな", "横髪ひなた", "横髪まつもと", "横髪みやこ" , "横髪松本妹"}[Random.Range(0, 7)]);
+        // Random.Range leaves out its upper bound, so each bound is its list's length.
+        hairFront.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "前髪あかり", "前髪こより", "前髪はな", "前髪まつもと", "前髪星野お母さん", "前髪松本妹", "前髪あかりお母さん", "前髪かのん", "前髪ひなた" }[Random.Range(0, 9)]);
+        hairBack.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "後ろ髪あかりお母さん", "後ろ髪かのん", "後ろ髪はな", "後ろ髪こより", "後ろ髪ひなた", "後ろ髪みやこ", "後ろ髪白咲お母さん" }[Random.Range(0, 7)]);
+        hairSide.material.mainTexture = Resources.Load<Texture>("image/dollkami/" + new string[] { "横髪あかり", "横髪かのん", "横髪こより", "横髪はな", "横髪ひなた", "横髪まつもと", "横髪みやこ" , "横髪松本妹"}[Random.Range(0, 8)]);
     }
 
     /// <summary>

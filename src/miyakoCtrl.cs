@@ -122,7 +122,7 @@ public class miyakoCtrl : MonoBehaviour {
 		// A hit from the side the hero faces is blocked when the guard key or X is held on the
 		// ground; in the air the guard does not stop it.
 		if(!((scrale < 0 && transform.localScale.x < 0) || (scrale > 0 && transform.localScale.x > 0))) {
-			if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[5])) || btnX.isDown) {
+			if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[5])) || (btnX != null && btnX.isDown)) {
 				if(!onTheAir) {
 					return;
 				}
@@ -202,7 +202,7 @@ public class miyakoCtrl : MonoBehaviour {
 		// After 0.2 s the touch pad panel is hidden if it was saved as closed.
 		if(delayG > 0) {
 			delayG -= Time.deltaTime;
-			if(delayG <= 0 && !staticScript.VirtualBandOpen) {
+			if(delayG <= 0 && !staticScript.VirtualBandOpen && virtualBandPlane != null && virtualBandOnOff != null) {
 				virtualBandPlane.SetActive(staticScript.VirtualBandOpen);
 				virtualBandOnOff.GetComponent<Image>().sprite = Resources.Load<Sprite>("image/ui/switchA_off");
 			}
@@ -251,10 +251,10 @@ public class miyakoCtrl : MonoBehaviour {
 		bool runUp = false;
 		// Sources are checked in order, stick, then gamepad axes, then keys; the first active one
 		// sets the direction.
-		if(vjStick.InputDirection.x < 0) {
+		if(vjStick != null && vjStick.InputDirection.x < 0) {
 			runLeft = true;
 		}
-		else if(vjStick.InputDirection.x > 0) {
+		else if(vjStick != null && vjStick.InputDirection.x > 0) {
 			runRight = true;
 		}
 		else if(Input.GetAxis ("X axis") < -0.5f) {
@@ -275,10 +275,10 @@ public class miyakoCtrl : MonoBehaviour {
 		else if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[1]))) {
 			runRight = true;
 		}
-		if(vjStick.InputDirection.y > 0) {
+		if(vjStick != null && vjStick.InputDirection.y > 0) {
 			runUp = true;
 		}
-		else if(vjStick.InputDirection.y < 0) {
+		else if(vjStick != null && vjStick.InputDirection.y < 0) {
 			runDown = true;
 		}
 		else if(Input.GetAxis ("Y axis") < -0.5f) {
@@ -317,10 +317,12 @@ public class miyakoCtrl : MonoBehaviour {
 				onTheAir = false;
 			}
 		}
-		else if(Input.GetKeyDown((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[6])) || btnA.isDown) {
+		else if(Input.GetKeyDown((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[6])) || (btnA != null && btnA.isDown)) {
 			if(canJumps) {
 				// The touch A flag is cleared so a single tap gives a single jump.
-				btnA.isDown = false;
+				if(btnA != null) {
+					btnA.isDown = false;
+				}
 				Vector2 velos = GetComponent<Rigidbody2D>().velocity;
 				if(velos.y == 0 && !onTheAir) {
 					onTheAir = true;
@@ -330,7 +332,7 @@ public class miyakoCtrl : MonoBehaviour {
 		}
 		// Guarding on the ground stops horizontal movement; up, down or neutral choose animation
 		// 5, 6 or 7.
-		if((Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[5])) || btnX.isDown) && !onTheAir) {
+		if((Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[5])) || (btnX != null && btnX.isDown)) && !onTheAir) {
 			move = new Vector3(0.0f, 0.0f, 0.0f);
 			if(runUp) {
 				myAni.SetInteger("mission", 5);
@@ -347,7 +349,7 @@ public class miyakoCtrl : MonoBehaviour {
 				myAni.SetInteger("mission", 4);
 				move = new Vector3(-5f,0,0);
 			}
-			else if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[7])) || btnB.isDown) {
+			else if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[7])) || (btnB != null && btnB.isDown)) {
 				myAni.SetInteger("mission", runAni);
 				move = new Vector3(-10f,0,0);
 			}
@@ -361,7 +363,7 @@ public class miyakoCtrl : MonoBehaviour {
 				myAni.SetInteger("mission", 4);
 				move = new Vector3(5f,0,0);
 			}
-			else if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[7])) || btnB.isDown) {
+			else if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[7])) || (btnB != null && btnB.isDown)) {
 				myAni.SetInteger("mission", runAni);
 				move = new Vector3(10f,0,0);
 			}

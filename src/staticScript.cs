@@ -380,9 +380,7 @@ public static class staticScript
             indat += "[ReputtationKanon]" + staticScript.ReputtationKanon[0] + "," + staticScript.ReputtationKanon[1] + "," + staticScript.ReputtationKanon[2] + "[/ReputtationKanon]" + System.Environment.NewLine;
             indat += "[questList]" + staticScript.questList[0] + "," + staticScript.questList[1] + "," + staticScript.questList[2] + "," + staticScript.questList[3] + "[/questList]" + System.Environment.NewLine;
             indat += "[questReward]" + staticScript.questReward[0] + "," + staticScript.questReward[1] + "," + staticScript.questReward[2] + "," + staticScript.questReward[3] + "[/questReward]" + System.Environment.NewLine;
-            // Only the first five item counts are written, although itemsBelongings holds 13; the
-            // rest load back as a five-element array.
-            indat += "[itemsBelongings]" + staticScript.itemsBelongings[0] + "," + staticScript.itemsBelongings[1] + "," + staticScript.itemsBelongings[2] + "," + staticScript.itemsBelongings[3] + "," + staticScript.itemsBelongings[4] + "[/itemsBelongings]" + System.Environment.NewLine;
+            indat += "[itemsBelongings]" + string.Join(",", staticScript.itemsBelongings) + "[/itemsBelongings]" + System.Environment.NewLine;
             indat += "[KanonSceneRecode]" + staticScript.KanonSceneRecode + "[/KanonSceneRecode]" + System.Environment.NewLine;
             indat += "[KanonPositionRecode]" + staticScript.KanonPositionRecode + "[/KanonPositionRecode]" + System.Environment.NewLine;
             indat += "[tutorialPara]";

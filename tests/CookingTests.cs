@@ -92,12 +92,12 @@ public class CookingTests : GameTest
         staticScript.itemsBelongings[0] = 0;
         cook.btOk.onClick.Invoke();
         Assert.Equal("素材が足りないな", box.tty.text);
-        staticScript.itemsBelongings[0] = 2;
+        staticScript.itemsBelongings[0] = 1;
         cook.btOk.onClick.Invoke();
         Assert.Equal("素材が足りないな", box.tty.text);
         Run(3f);
         Assert.Null(Find("DollHinata(Clone)"));
-        staticScript.itemsBelongings[0] = 3;
+        staticScript.itemsBelongings[0] = 2;
         cook.btOk.onClick.Invoke();
         Assert.Equal("じゃ、ひなたちゃんを誘おう", box.tty.text);
     }

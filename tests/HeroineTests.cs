@@ -92,6 +92,24 @@ public class HeroineTests : GameTest
     }
 
     [Fact]
+    public void WithoutTheTouchPadTheKeysAndHitsStillWork()
+    {
+        Find("XYAxis").SetActive(false);
+        Run(dt);
+        Shot(typeof(mobShoot));
+        Run(dt);
+        Assert.Equal(0, staticScript.communicatePower);
+        Run(3f);
+        float x = miyako.transform.position.x;
+        Input.SetKey(KeyCode.D, true);
+        Run(1f);
+        Assert.InRange(miyako.transform.position.x - x, 4.8f, 5.1f);
+        Press(KeyCode.Keypad2);
+        Assert.Equal(20f, Velocity.y, 1);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
     public void OneJumpPerLanding()
     {
         Run(dt);

@@ -17,6 +17,7 @@ public class SaveTests : GameTest
         staticScript.KanonPositionRecode = 12.5f;
         staticScript.tutorialPara[3] = 1;
         staticScript.skillDbs[7].number = 9;
+        staticScript.itemsBelongings[12] = 5;
         Assert.True(staticScript.SaveFile());
 
         staticScript.communicatePower = 0;
@@ -34,7 +35,7 @@ public class SaveTests : GameTest
         Assert.Equal(1, staticScript.tutorialPara[3]);
         Assert.Equal(11, staticScript.tutorialPara.Length);
         Assert.Equal(9, staticScript.skillDbs[7].number);
-        Assert.Equal(new[] { 1, 1, 1, 1, 1 }, staticScript.itemsBelongings);
+        Assert.Equal(new[] { 1, 1, 1, 1, 1, 99, 99, 99, 99, 99, 7, 3, 5 }, staticScript.itemsBelongings);
     }
 
     [Fact]
