@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The host's part of the engine (see DESIGN.md): the prefabs that the scripts load by path, and the
+/// The host's part of the engine: the prefabs that the scripts load by path, and the
 /// scenes "LoadingScene" and the street stage "FrontHome", built as the editor would hold them.
 /// Ground level is y 0; characters have their pivot at their feet.
 /// </summary>
@@ -89,7 +89,7 @@ public static class Stage
         Resources.Register(path, g);
     }
 
-    /// <summary>Registers the prefabs of DESIGN.md's list with the components that do their work.</summary>
+    /// <summary>Registers the prefabs that the scripts load by path, with the components that do their work.</summary>
     public static void RegisterPrefabs()
     {
         foreach (string name in Companions)

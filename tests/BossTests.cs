@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 12: the boss room and the way home after the boss.
+// The boss room and the way home after the boss.
 public class BossTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 4: the camera and the scenery following the heroine within the borders.
+// The camera and the scenery following the heroine within the borders.
 public class CameraTests : GameTest
 {
     [Fact]

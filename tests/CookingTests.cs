@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 13 and 14: cooking, and the opinion talk.
+// Cooking, and the opinion talk.
 public class CookingTests : GameTest
 {
     cookScript cook;

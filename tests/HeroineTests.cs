@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 3: heroine control, the heroine hit, and the power pickup.
+// Heroine control, the heroine hit, and the power pickup.
 public class HeroineTests : GameTest
 {
     readonly GameObject miyako;

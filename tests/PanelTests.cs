@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 15 and 16: the belongings panel, and the map, skill and item panels.
+// The belongings panel, and the map, skill and item panels.
 public class PanelTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: companions following the heroine, and sitting at the table.
+// Companions following the heroine, and sitting at the table.
 public class PartyTests : GameTest
 {
     [Fact]

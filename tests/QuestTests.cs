@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 10: quests paid on arrival, and the first-visit tutorial at the front of the home.
+// Quests paid on arrival, and the first-visit tutorial at the front of the home.
 public class QuestTests : GameTest
 {
     static void Arrive(string scene, System.Type quest)

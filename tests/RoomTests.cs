@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 11: the room of four zones.
+// The room of four zones.
 public class RoomTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 17: save and load of the game, key settings, favorability thresholds.
+// Save and load of the game, key settings, favorability thresholds.
 public class SaveTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 18: scene changes through the loading scene, the heroine placed at ScenePosition and facing as isFaceLeft says.
+// Scene changes through the loading scene, the heroine placed at ScenePosition and facing as isFaceLeft says.
 public class SceneChangeTests : GameTest
 {
     [Fact]

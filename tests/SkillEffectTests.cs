@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 7: skill effects: hits on townspeople, arrows, following shields, Kanon's barrier, the flying effect.
+// Skill effects: hits on townspeople, arrows, following shields, Kanon's barrier, the flying effect.
 public class SkillEffectTests : GameTest
 {
     static GameObject Spawn(string path, Vector3 position)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 5: companion skills: icons and card counts, use with cooldown, switching, and the skills whose rules are in code.
+// Companion skills: icons and card counts, use with cooldown, switching, and the skills whose rules are in code.
 public class SkillTests : GameTest
 {
     GameObject miyako;

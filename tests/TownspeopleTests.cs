@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: townspeople and the boss, and the dress-up dolls.
+// Townspeople and the boss, and the dress-up dolls.
 public class TownspeopleTests : GameTest
 {
     static float Hp(BossCtrl mob)
