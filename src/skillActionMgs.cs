@@ -30,13 +30,13 @@ public class skillActionMgs : MonoBehaviour
 
     private float hideTime;
     /// <summary>
-    /// Index in this list is the skill ID: SAG[i] runs staticScript.skillDbs[i], so the order in
-    /// SAGuseful must match the skill table.
+    /// Index in this list is the skill ID: skillActions[i] runs staticScript.skillDbs[i], so the
+    /// order in setSkillActions must match the skill table.
     /// </summary>
-    List<Action<GameObject>> SAG = new List<Action<GameObject>>();
+    List<Action<GameObject>> skillActions = new List<Action<GameObject>>();
 
     private bool koyoriFinal;
-    private GameObject koyoriType;
+    private GameObject koyoriFinalEffect;
 
     void Start ()
     {
@@ -53,7 +53,7 @@ public class skillActionMgs : MonoBehaviour
         btnC1 = GameObject.Find("ImageC1").GetComponent<VirtualButton>();
         btnC2 = GameObject.Find("ImageC2").GetComponent<VirtualButton>();
 
-        SAGuseful();
+        setSkillActions();
         setInitializeSkill();
     }
 
@@ -142,7 +142,7 @@ public class skillActionMgs : MonoBehaviour
     }
 
     /// <summary>
-    /// First skill ID per companion, or -1 for an unknown name. This must agree with the SAG order.
+    /// First skill ID per companion, or -1 for an unknown name. This must agree with the skillActions order.
     /// </summary>
     private int getFirstSkillID(string memberName)
     {
@@ -329,9 +329,9 @@ public class skillActionMgs : MonoBehaviour
                 else
                 {
                     koyoriFinal = false;
-                    koyoriType.SetActive(false);
+                    koyoriFinalEffect.SetActive(false);
                 }
-                SAG[staticScript.SkillSelectedA](tennsiA);
+                skillActions[staticScript.SkillSelectedA](tennsiA);
 
             }
         }
@@ -388,9 +388,9 @@ public class skillActionMgs : MonoBehaviour
                 else
                 {
                     koyoriFinal = false;
-                    koyoriType.SetActive(false);
+                    koyoriFinalEffect.SetActive(false);
                 }
-                SAG[staticScript.SkillSelectedB](tennsiB);
+                skillActions[staticScript.SkillSelectedB](tennsiB);
 
             }
         }
@@ -420,43 +420,43 @@ public class skillActionMgs : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills SAG in skill-ID order. Each companion owns five IDs: Hinata 0-4, Hana 5-9, Akari
-    /// 10-14, Koyori 15-19, Kanon 20-24. Hinata has only four actions, so defaultSkill sits at ID 4
-    /// to keep Hana's block starting at 5.
+    /// Fills skillActions in skill-ID order. Each companion owns five IDs: Hinata 0-4, Hana 5-9,
+    /// Akari 10-14, Koyori 15-19, Kanon 20-24. Hinata has only four actions, so defaultSkill sits at
+    /// ID 4 to keep Hana's block starting at 5.
     /// </summary>
-    private void SAGuseful()
+    private void setSkillActions()
     {
-        SAG.Add(AngelBash); //Hinata
-        SAG.Add(HinataShield);
-        SAG.Add(HinataSkill03);
-        SAG.Add(HinataCannon);
+        skillActions.Add(AngelBash); //Hinata
+        skillActions.Add(HinataShield);
+        skillActions.Add(HinataSkill03);
+        skillActions.Add(HinataCannon);
 
         // Placeholder at ID 4; without it every later skill would shift down by one and run the
         // wrong action.
-        SAG.Add(defaultSkill);
-        SAG.Add(HanaTelepost); //Hana
-        SAG.Add(HanaShiled);
-        SAG.Add(angleBow);
-        SAG.Add(angleSmail);
-        SAG.Add(HanaReport);
+        skillActions.Add(defaultSkill);
+        skillActions.Add(HanaTelepost); //Hana
+        skillActions.Add(HanaShiled);
+        skillActions.Add(angelBow);
+        skillActions.Add(angelSmile);
+        skillActions.Add(HanaReport);
 
-        SAG.Add(Meromero); //Akari
-        SAG.Add(AkariSkill02);
-        SAG.Add(AkariSkill03);
-        SAG.Add(AkariSkill04);
-        SAG.Add(AkariSkill05);
+        skillActions.Add(Meromero); //Akari
+        skillActions.Add(AkariSkill02);
+        skillActions.Add(AkariSkill03);
+        skillActions.Add(AkariSkill04);
+        skillActions.Add(AkariSkill05);
 
-        SAG.Add(KoyoriSkill01); //Koyori
-        SAG.Add(KoyoriSkill02);
-        SAG.Add(Hide);
-        SAG.Add(KoyoriTurnAround);
-        SAG.Add(KoyoriFinalSkill);
+        skillActions.Add(KoyoriSkill01); //Koyori
+        skillActions.Add(KoyoriSkill02);
+        skillActions.Add(Hide);
+        skillActions.Add(KoyoriTurnAround);
+        skillActions.Add(KoyoriFinalSkill);
 
-        SAG.Add(KanonSupport);
-        SAG.Add(KanonSkil02);
-        SAG.Add(KanonBack);
-        SAG.Add(KanonWarp);
-        SAG.Add(KanonSkil05);
+        skillActions.Add(KanonSupport);
+        skillActions.Add(KanonSkil02);
+        skillActions.Add(KanonBack);
+        skillActions.Add(KanonWarp);
+        skillActions.Add(KanonSkil05);
     }
 
     private void defaultSkill(GameObject go)
@@ -563,10 +563,10 @@ public class skillActionMgs : MonoBehaviour
 
     /// <summary>
     /// Fires 12 arrows from just above the top of the screen over the companion. Their angles start
-    /// at 60 degrees and step 2 degrees; the steps go the other way when facing left, starting at
+    /// at 60 degrees and step 2 degrees; the steps go the other way when facing right, starting at
     /// 120. Each arrow waits 0.1 s longer than the one before, so the volley spans 1.1 s.
     /// </summary>
-    private void angleBow(GameObject go)
+    private void angelBow(GameObject go)
     {
         Vector3 shootPosition = new Vector3(go.transform.position.x, Camera.main.ViewportToWorldPoint(new Vector3(0f, 1.1f, 0f)).y, 0f);
         float shootTheta = 60f;
@@ -574,11 +574,11 @@ public class skillActionMgs : MonoBehaviour
 
         int shootNum = 0;
 
-        float plusWho = 1f;
+        float direction = 1f;
         
         if (go.transform.localScale.x < 0)
         {
-            plusWho = -1;
+            direction = -1;
             shootTheta = 120f;
         }
 
@@ -587,7 +587,7 @@ public class skillActionMgs : MonoBehaviour
             GameObject arrow = Instantiate(Resources.Load<GameObject>("object/eff/[Effect]SkillHana03"), shootPosition, Quaternion.AngleAxis(shootTheta, transform.forward));
             arrow.GetComponent<bulletMoving>().waitTime = shootTime;
 
-            if (plusWho > 0)
+            if (direction > 0)
             {
                 shootTheta -= 2;
             }
@@ -601,7 +601,7 @@ public class skillActionMgs : MonoBehaviour
         }
     }
 
-    private void angleSmail(GameObject go)
+    private void angelSmile(GameObject go)
     {
         Instantiate(Resources.Load<GameObject>("object/eff/[Effect]SkillHana04"), go.transform.position + new Vector3(0f, 7f, 0f), new Quaternion());
     }
@@ -710,15 +710,15 @@ public class skillActionMgs : MonoBehaviour
     private void KoyoriFinalSkill(GameObject go)
     {
         koyoriFinal = true;
-        if (koyoriType != null)
+        if (koyoriFinalEffect != null)
         {
-            koyoriType.SetActive(true);
+            koyoriFinalEffect.SetActive(true);
         }
         else
         {
             GameObject shieldObj = Resources.Load<GameObject>("object/eff/[Effect]KoyoriSkill05");
             shieldObj.GetComponent<bulletFollowScript>().followPoint = go;
-            koyoriType = Instantiate(shieldObj, go.transform.position + new Vector3(0f, 7f, 0f), new Quaternion());
+            koyoriFinalEffect = Instantiate(shieldObj, go.transform.position + new Vector3(0f, 7f, 0f), new Quaternion());
         }
     }
 
