@@ -33,9 +33,9 @@ public class miyakoCtrl : MonoBehaviour {
 	private float delayG = 0.2f;
 	private bool isDie;
 
-	private int comPowerCaculate;
-	public void setMyAni(int IntegerValues) {
-		myAni.SetInteger("mission", IntegerValues);
+	private int shownPower;
+	public void setMyAni(int mission) {
+		myAni.SetInteger("mission", mission);
 	}
 
 	// Use this for initialization
@@ -93,7 +93,7 @@ public class miyakoCtrl : MonoBehaviour {
 			staticScript.isFaceLeft = true;
 		}
 		// The shown value starts equal to the real score so the counter does not animate on load.
-		comPowerCaculate = staticScript.communicatePower;
+		shownPower = staticScript.communicatePower;
 		c.GetComponent<cameraFollow>().setPositionNow();
 	}
 
@@ -107,11 +107,11 @@ public class miyakoCtrl : MonoBehaviour {
 		invincibleTime += invTimes;
 	}
 
-	public void setInvincibleTime(float valuess) {
-		invincibleTime = valuess;
+	public void setInvincibleTime(float seconds) {
+		invincibleTime = seconds;
 	}
 
-	public void getDamage(float scrale) {
+	public void getDamage(float direction) {
 		if(isDie) {
 			return;
 		}
@@ -121,7 +121,7 @@ public class miyakoCtrl : MonoBehaviour {
 		}
 		// A hit from the side the hero faces is blocked when the guard key or X is held on the
 		// ground; in the air the guard does not stop it.
-		if(!((scrale < 0 && transform.localScale.x < 0) || (scrale > 0 && transform.localScale.x > 0))) {
+		if(!((direction < 0 && transform.localScale.x < 0) || (direction > 0 && transform.localScale.x > 0))) {
 			if(Input.GetKey((KeyCode)System.Enum.Parse(typeof(KeyCode), staticScript.keySetting[5])) || (btnX != null && btnX.isDown)) {
 				if(!onTheAir) {
 					return;
@@ -129,7 +129,7 @@ public class miyakoCtrl : MonoBehaviour {
 			}
 		}
 		// Knockback pushes away from the hit and turns the hero to face it.
-		if(scrale < 0) {
+		if(direction < 0) {
 			GetComponent<Rigidbody2D>().AddForce(new Vector3(7, 7, 0), ForceMode2D.Impulse);
 			if(transform.localScale.x < 0) {
 				transform.localScale = new Vector3(transform.localScale.x * -1, transform.localScale.y, 1);
@@ -168,25 +168,25 @@ public class miyakoCtrl : MonoBehaviour {
 			else {
 				float addForcesX = -200f;
 				float addForcesY = 600f;
-				float heighter = 80f;
+				float riseStep = 80f;
 				// All currency is dropped in pieces of up to 100: 250 gives 100, 100, 50. Each
 				// piece goes further right, and each one's rise grows by 20 less than the one
 				// before.
 				for(; staticScript.communicatePower > 0; ) {
-					GameObject gmd = Instantiate(Resources.Load<GameObject>("object/CommunicationPower"), transform.position + new Vector3(0f, 7f, 0f), new Quaternion());
+					GameObject pickup = Instantiate(Resources.Load<GameObject>("object/CommunicationPower"), transform.position + new Vector3(0f, 7f, 0f), new Quaternion());
 					if(staticScript.communicatePower >= 100) {
-						gmd.GetComponent<ComPowScript>().values = 100;
+						pickup.GetComponent<ComPowScript>().values = 100;
 						staticScript.communicatePower -= 100;
 					}
 					else {
-						gmd.GetComponent<ComPowScript>().values = staticScript.communicatePower;
+						pickup.GetComponent<ComPowScript>().values = staticScript.communicatePower;
 						staticScript.communicatePower = 0;
 					}
-					gmd.GetComponent<Rigidbody2D>().gravityScale = 1;
-					gmd.GetComponent<Rigidbody2D>().AddForce(new Vector3(addForcesX, addForcesY, 0));
+					pickup.GetComponent<Rigidbody2D>().gravityScale = 1;
+					pickup.GetComponent<Rigidbody2D>().AddForce(new Vector3(addForcesX, addForcesY, 0));
 					addForcesX += 50f;
-					addForcesY += heighter;
-					heighter -= 20f;
+					addForcesY += riseStep;
+					riseStep -= 20f;
 				}
 			}
 		}
@@ -214,19 +214,19 @@ public class miyakoCtrl : MonoBehaviour {
 		MiyakoBar.transform.position = new Vector3(transform.position.x, c.ViewportToWorldPoint(new Vector3(0.0f, 0.8f, 0.0f)).y, 0.0f);
 		// The shown number moves 10 per frame while more than 10 away, then 1 per frame, so 0 to
 		// 25 reads 10, 20, 21 … 25.
-		if(comPowerCaculate < staticScript.communicatePower - 10) {
-			comPowerCaculate += 10;
+		if(shownPower < staticScript.communicatePower - 10) {
+			shownPower += 10;
 		}
-		else if(comPowerCaculate < staticScript.communicatePower) {
-			comPowerCaculate ++;
+		else if(shownPower < staticScript.communicatePower) {
+			shownPower ++;
 		}
-		else if(comPowerCaculate > staticScript.communicatePower + 10) {
-			comPowerCaculate -= 10;
+		else if(shownPower > staticScript.communicatePower + 10) {
+			shownPower -= 10;
 		}
-		else if(comPowerCaculate > staticScript.communicatePower) {
-			comPowerCaculate --;
+		else if(shownPower > staticScript.communicatePower) {
+			shownPower --;
 		}
-		ImageHpText.text = comPowerCaculate.ToString();
+		ImageHpText.text = shownPower.ToString();
 		Vector3 move = new Vector3(0.0f, 0.0f, 0.0f);
 		if(invincibleTime > 0f) {
 			invincibleTime -= Time.deltaTime;
@@ -312,8 +312,7 @@ public class miyakoCtrl : MonoBehaviour {
 		// Landing is detected when vertical velocity is exactly 0, which also allows the next
 		// jump.
 		if(onTheAir) {
-			Vector2 velos = GetComponent<Rigidbody2D>().velocity;
-			if(velos.y == 0) {
+			if(GetComponent<Rigidbody2D>().velocity.y == 0) {
 				onTheAir = false;
 			}
 		}
@@ -323,8 +322,7 @@ public class miyakoCtrl : MonoBehaviour {
 				if(btnA != null) {
 					btnA.isDown = false;
 				}
-				Vector2 velos = GetComponent<Rigidbody2D>().velocity;
-				if(velos.y == 0 && !onTheAir) {
+				if(GetComponent<Rigidbody2D>().velocity.y == 0 && !onTheAir) {
 					onTheAir = true;
 					GetComponent<Rigidbody2D>().AddForce(new Vector3(0, 20f, 0), ForceMode2D.Impulse);
 				}
@@ -383,6 +381,6 @@ public class miyakoCtrl : MonoBehaviour {
 		// The current vertical velocity is kept so gravity and jumps are not overwritten by the
 		// horizontal move.
 		move.y = GetComponent<Rigidbody2D>().velocity.y;
-		GetComponent<Rigidbody2D>().velocity = (Vector2)move;
+		GetComponent<Rigidbody2D>().velocity = move;
 	}
 }
