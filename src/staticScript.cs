@@ -115,7 +115,7 @@ public static class staticScript
         new skillItems("天使のバッシュ", "わたてんアイコム01", 30, "[ひなた]\nひなたの前の人の注意力を下げる、効果の範囲が狭い", true, 1),
         new skillItems("ひなたシールド", "わたてんアイコム02", 30, "[ひなた]\nひなたに触った人が無力化になる、効果は一回だけ、ボス(?)には無効",true, 1),
         new skillItems("みゃーね頑張ろう", "わたてんアイコム03", 20, "[ひなた]\nすぐにホラーから回復する", true, 1),
-        new skillItems("天使のキャノン", "わたてんアイコム04", 100, "[ひなた]\nひなたの前にすべての人の注意力を下げる", true, 1, new skillActionClasss().HinataCannon),
+        new skillItems("天使のキャノン", "わたてんアイコム04", 100, "[ひなた]\nひなたの前にすべての人の注意力を下げる", true, 1, new skillActionClass().HinataCannon),
         new skillItems("みゃーねきょうかきかん", "わたてんアイコム05", 250, "[ひなた]\n強制帰宅の精神ダメージが受けられるとき、自動的に発動する、すぐにコミュ力0の状態で立ち上げて3秒の無敵を付ける。", true, 1),
 
         new skillItems("テレポート", "わたてんアイコム11", 30, "[はな]\nなぞの力でみやこを前にテレポートする", true, 1),
@@ -161,7 +161,7 @@ public static class staticScript
     public static bool saveSettingFile()
     {
         string indat = keySetting[0];
-        for(int i = 1; i < 12; i++)
+        for(int i = 1; i < keySetting.Length; i++)
         {
             // Builds the comma-joined line of all 12 bindings; loadSettingFile rejects any file
             // that does not split into exactly 12 parts, so the count must match on both sides.
@@ -192,12 +192,12 @@ public static class staticScript
 
         // A binding name containing a comma, or a file with a trailing comma, gives a count other
         // than 12 and the whole file is ignored, leaving the current bindings in place.
-        if(txtin.Length != 12)
+        if(txtin.Length != keySetting.Length)
         {
             return false;
         }
 
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < keySetting.Length; i++)
         {
             try
             {
@@ -283,8 +283,7 @@ public static class staticScript
         {
             // float.Parse uses the current culture, as does the float written in SaveFile, so a
             // save made under a culture with a comma decimal separator may read back differently.
-            float n = (float.Parse(org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2))));
-            return n;
+            return float.Parse(org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2)));
         }
         catch
         {
@@ -302,8 +301,7 @@ public static class staticScript
 
         try
         {
-            string n = org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2));
-            return n;
+            return org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2));
         }
         catch
         {
@@ -321,8 +319,7 @@ public static class staticScript
 
         try
         {
-            int n = int.Parse(org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2)));
-            return n;
+            return int.Parse(org.Substring(startNum + search.Length + 2, org.IndexOf("[/" + search + "]") - (startNum + search.Length + 2)));
         }
         catch
         {
@@ -443,7 +440,7 @@ public class skillItems
         this.cd = cd;
         // Skills built without an explicit action fall back to defaultSkill, so SA is never null
         // from either constructor.
-        this.SA = new skillActionClasss().defaultSkill;
+        this.SA = new skillActionClass().defaultSkill;
     }
 
     public skillItems(string names, string iconPic, int openRequest, string explention, bool isOpen, float cd,Action<GameObject> SA)
@@ -458,7 +455,7 @@ public class skillItems
     }
 }
 
-public class skillActionClasss
+public class skillActionClass
 {
     public void defaultSkill(GameObject go)
     {
