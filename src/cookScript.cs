@@ -13,9 +13,9 @@ public class cookScript : MonoBehaviour
     /// pos3 picks a guest.
     /// </summary>
     string[] imgSprite = new string[] { "sweets02_01", "sweets08_04", "sweets09_02", "sweets11_01", "sweets07_01" };
-    string[] angleSprite = new string[] { "わたてんたちえ01", "わたてんたちえ02", "わたてんたちえ03", "わたてんたちえ04", "わたてんたちえ05" };
-    string[] ttyExplantion = new string[] { "天使たちの好みに当たった時、好感度は二倍になる", "好みに、天使たちは自分の好みを素直に教えるようになる", "もっと50の好感度をもらえる", "残ったメイン素材をすべて消費して、招待されていない天使たちの好感度が上げる、上昇の量は消費した素材つず5です", "必ず天使たちの好みを当たる" };
-    string[] nameCITY = new string[] { "ひなた", "はな", "あかり", "こより", "かのん" };
+    string[] angelSprite = new string[] { "わたてんたちえ01", "わたてんたちえ02", "わたてんたちえ03", "わたてんたちえ04", "わたてんたちえ05" };
+    string[] subExplanation = new string[] { "天使たちの好みに当たった時、好感度は二倍になる", "好みに、天使たちは自分の好みを素直に教えるようになる", "もっと50の好感度をもらえる", "残ったメイン素材をすべて消費して、招待されていない天使たちの好感度が上げる、上昇の量は消費した素材つず5です", "必ず天使たちの好みを当たる" };
+    string[] angelNames = new string[] { "ひなた", "はな", "あかり", "こより", "かのん" };
 
 
     public Button bt1;
@@ -79,7 +79,7 @@ public class cookScript : MonoBehaviour
                 pos2 = 0;
             }
             img2.sprite = Resources.Load<Sprite>("image/ui/" + imgSprite[pos2]);
-            tty2.text = "サブ素材\n" + ttyExplantion[pos2] + "\n\n残り：" + staticScript.itemsBelongings[pos2];
+            tty2.text = "サブ素材\n" + subExplanation[pos2] + "\n\n残り：" + staticScript.itemsBelongings[pos2];
         });
 
         bt3.onClick.AddListener(() =>
@@ -96,8 +96,8 @@ public class cookScript : MonoBehaviour
             }
 
 
-            img3.sprite = Resources.Load<Sprite>("image/tachie/" + angleSprite[pos3]);
-            tty3.text = nameCITY[pos3] + "\n\nLv." + staticScript.levels[pos3] + "\n(" + staticScript.favorability[pos3] + "/" + staticScript.getFavorabilityLevelUp(staticScript.levels[pos3]) + ")" + "\n\n残り：" + staticScript.changeTime[pos3] + "/5";
+            img3.sprite = Resources.Load<Sprite>("image/tachie/" + angelSprite[pos3]);
+            tty3.text = angelNames[pos3] + "\n\nLv." + staticScript.levels[pos3] + "\n(" + staticScript.favorability[pos3] + "/" + staticScript.getFavorabilityLevelUp(staticScript.levels[pos3]) + ")" + "\n\n残り：" + staticScript.changeTime[pos3] + "/5";
         });
 
         btOk.onClick.AddListener(() =>
@@ -120,7 +120,7 @@ public class cookScript : MonoBehaviour
                 mgs.setText("素材が足りないな");
                 return;
             }
-            mgs.setText("じゃ、" + nameCITY[pos3] + "ちゃんを誘おう");
+            mgs.setText("じゃ、" + angelNames[pos3] + "ちゃんを誘おう");
             // mission 1 plus delayR 1 means the scene moves on to step 2 after one second.
             mission++;
             delayR = 1f;
@@ -133,9 +133,9 @@ public class cookScript : MonoBehaviour
         img1.sprite = Resources.Load<Sprite>("image/ui/" + imgSprite[pos1]);
         tty1.text = "メイン素材\n天使たちのお気に入りにヒットするの判定基準です" + "\n\n残り：" + staticScript.itemsBelongings[pos1];
         img2.sprite = Resources.Load<Sprite>("image/ui/" + imgSprite[pos2]);
-        tty2.text = "サブ素材\n" + ttyExplantion[pos2] + "\n\n残り：" + staticScript.itemsBelongings[pos2];
-        img3.sprite = Resources.Load<Sprite>("image/tachie/" + angleSprite[pos3]);
-        tty3.text = nameCITY[pos3] + "\n\nLv." + staticScript.levels[pos3] + "\n(" + staticScript.favorability[pos3] + "/" + staticScript.getFavorabilityLevelUp(staticScript.levels[pos3]) + ")" + "\n\n残り：" + staticScript.changeTime[pos3] + "/5";
+        tty2.text = "サブ素材\n" + subExplanation[pos2] + "\n\n残り：" + staticScript.itemsBelongings[pos2];
+        img3.sprite = Resources.Load<Sprite>("image/tachie/" + angelSprite[pos3]);
+        tty3.text = angelNames[pos3] + "\n\nLv." + staticScript.levels[pos3] + "\n(" + staticScript.favorability[pos3] + "/" + staticScript.getFavorabilityLevelUp(staticScript.levels[pos3]) + ")" + "\n\n残り：" + staticScript.changeTime[pos3] + "/5";
     }
 
     void Update()
@@ -252,7 +252,7 @@ public class cookScript : MonoBehaviour
                     GameObject.Find("DollMiyako").transform.localScale = scale;
                 }
             }
-            catch (Exception e) { }
+            catch { }
 
             mission++;
             delayR = 1f;
@@ -267,8 +267,8 @@ public class cookScript : MonoBehaviour
                     0f
                     );
 
-            string[] nzzzsp = new string[] { "Hinata", "Hana", "Akari", "Koyori", "Kanon" };
-            tennsi = Resources.Load<GameObject>("object/tensi/Doll" + nzzzsp[pos3]);
+            string[] memberNames = new string[] { "Hinata", "Hana", "Akari", "Koyori", "Kanon" };
+            tennsi = Resources.Load<GameObject>("object/tensi/Doll" + memberNames[pos3]);
             // This is set on the loaded prefab before Instantiate, so the copy inherits it.
             tennsi.GetComponent<partyCtrl>().partyPosition = "CookPositions";
 
@@ -336,8 +336,7 @@ public class cookScript : MonoBehaviour
                 {
                     mgs.setText("実は、最近これに目がない");
                     fukidasi.SetActive(true);
-                    string[] nzzzs = new string[5] { "sweets02_01", "sweets08_04", "sweets09_02", "sweets11_01", "sweets07_01"}; 
-                    fukidasi.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("image/ui/" + nzzzs[staticScript.favorRecode[pos3]]);
+                    fukidasi.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("image/ui/" + imgSprite[staticScript.favorRecode[pos3]]);
                 }
                 else
                 {
@@ -441,7 +440,7 @@ public class cookScript : MonoBehaviour
             if (hanasiLevel == 0)
             {
                 mgs.setImage(Resources.Load<Sprite>("image/tachie/わたてんたちえ06"));
-                mgs.setText(nameCITY[pos3] + "ちゃん、ふへっ...ふひひ...");
+                mgs.setText(angelNames[pos3] + "ちゃん、ふへっ...ふひひ...");
             }
             else if(hanasiLevel == 1 || hanasiLevel == 2)
             {
