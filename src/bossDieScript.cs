@@ -52,7 +52,7 @@ public class bossDieScript : MonoBehaviour
             maskTime -= Time.deltaTime;
             if (maskTime <= 0)
             {
-                GameObject ims = Instantiate(Resources.Load<GameObject>("object/ImageMask"), GameObject.Find("Canvas").transform);
+                Instantiate(Resources.Load<GameObject>("object/ImageMask"), GameObject.Find("Canvas").transform);
             }
         }
     }

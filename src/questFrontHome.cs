@@ -8,10 +8,10 @@ public class questFrontHome : MonoBehaviour {
 		// visit.
 		if(staticScript.tutorialPara[8] == 0) {
 			staticScript.tutorialPara[8] = 1;
-			GameObject gmTutorial = Instantiate(Resources.Load("object/vbox/turtorialPanel13"), GameObject.Find("Canvas").transform) as GameObject;
+			Instantiate(Resources.Load("object/vbox/turtorialPanel13"), GameObject.Find("Canvas").transform);
 			// Both panels go under Canvas; the one created second is instantiated later and ends
 			// up later among Canvas's children.
-			GameObject gmTutorial2 = Instantiate(Resources.Load("object/vbox/turtorialPanel12"), GameObject.Find("Canvas").transform) as GameObject;
+			Instantiate(Resources.Load("object/vbox/turtorialPanel12"), GameObject.Find("Canvas").transform);
 		}
 	}
 

@@ -2,11 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// Plays a timed dialogue in which party member A says how their opinion changed, from the three
-/// values in listss.
+/// values in reputation.
 /// </summary>
 public class vacScript : MonoBehaviour {
 	private megScript mgs;
-	private int[] listss;
+	private int[] reputation;
 	private string names = string.Empty;
 	private string images = string.Empty;
 	private float delayTime;
@@ -20,36 +20,36 @@ public class vacScript : MonoBehaviour {
 			delayTime = 3f;
 		}
 		mgs = GameObject.Find("MessageBoxHEG").GetComponent<megScript>();
-		// Only party member A is read; a name not listed leaves listss null.
+		// Only party member A is read; a name not listed leaves reputation null.
 		if(staticScript.partyMemberA == "Hinata") {
 			names = "ひなた";
 			images = "わたてんたちえ01";
-			listss = staticScript.ReputtationHinata;
+			reputation = staticScript.ReputtationHinata;
 		}
 		if(staticScript.partyMemberA == "Hana") {
 			names = "はな";
 			images = "わたてんたちえ02";
-			listss = staticScript.ReputtationHana;
+			reputation = staticScript.ReputtationHana;
 		}
 		if(staticScript.partyMemberA == "Akari") {
 			names = "あかり";
 			images = "わたてんたちえ03";
-			listss = staticScript.ReputtationAkari;
+			reputation = staticScript.ReputtationAkari;
 		}
 		if(staticScript.partyMemberA == "Koyori") {
 			names = "こより";
 			images = "わたてんたちえ04";
-			listss = staticScript.ReputtationKoyori;
+			reputation = staticScript.ReputtationKoyori;
 		}
 		if(staticScript.partyMemberA == "Kanon") {
 			names = "かのん";
 			images = "わたてんたちえ05";
-			listss = staticScript.ReputtationKanon;
+			reputation = staticScript.ReputtationKanon;
 		}
 		// The tutorial panel is shown once; the flag is set before creating it.
 		if(staticScript.tutorialPara[7] == 0) {
 			staticScript.tutorialPara[7] = 1;
-			GameObject gmTutorial = Instantiate(Resources.Load("object/vbox/turtorialPanel14"), GameObject.Find("Canvas").transform) as GameObject;
+			Instantiate(Resources.Load("object/vbox/turtorialPanel14"), GameObject.Find("Canvas").transform);
 		}
 	}
 	
@@ -87,10 +87,10 @@ public class vacScript : MonoBehaviour {
 		else if(mission == 5) {
 			mgs.setImage(Resources.Load<Sprite>("image/tachie/" + images));
 			string statement = string.Empty;
-			if(listss[0] == 2) {
+			if(reputation[0] == 2) {
 				statement = "初めは素晴らしいのお姉さんと思います";
 			}
-			else if(listss[0] == 1) {
+			else if(reputation[0] == 1) {
 				statement = "初めは普通のお姉さんと思います";
 			}
 			else {
@@ -98,7 +98,7 @@ public class vacScript : MonoBehaviour {
 			}
 			// The trailing connective is added only when the first value differs from the second,
 			// which leads into step 7.
-			if(listss[0] != listss[1]) {
+			if(reputation[0] != reputation[1]) {
 				statement += "が、";
 			}
 			mgs.setText(statement);
@@ -110,7 +110,7 @@ public class vacScript : MonoBehaviour {
 			string statement = string.Empty;
 			// When the first two values match, step 7 skips ahead by 2 to step 9 at once with no
 			// wait.
-			if(listss[0] != listss[1]) {
+			if(reputation[0] != reputation[1]) {
 				statement = "でもね、やっぱりそうじゃない";
 				mgs.setText(statement);
 				mission ++;
@@ -123,40 +123,40 @@ public class vacScript : MonoBehaviour {
 		else if(mission == 9) {
 			mgs.setImage(Resources.Load<Sprite>("image/tachie/" + images));
 			string statement = string.Empty;
-			if(listss[2] == 2) {
+			if(reputation[2] == 2) {
 				statement = "いまは素晴らしいと思っています";
 			}
-			else if(listss[2] == 1) {
+			else if(reputation[2] == 1) {
 				statement = "いまは普通と思っています";
 			}
 			else {
 				statement = "いまのはだめと思っています";
 			}
-			// Later checks overwrite the sentence chosen from listss[2]; the last matching rule
+			// Later checks overwrite the sentence chosen from reputation[2]; the last matching rule
 			// wins.
-			if(listss[0] == listss[2] && listss[0] != listss[1]) {
-				if(listss[0] == 2) {
+			if(reputation[0] == reputation[2] && reputation[0] != reputation[1]) {
+				if(reputation[0] == 2) {
 					statement = "でも、素晴らしいですよ";
 				}
-				else if(listss[0] == 1) {
+				else if(reputation[0] == 1) {
 					statement = "まぁ、普通でも悪くないね";
 				}
 				else {
 					statement = "いまは全然だめ..";
 				}
 			}
-			if(listss[0] == listss[2] && listss[0] == listss[1]) {
-				if(listss[0] == 2) {
+			if(reputation[0] == reputation[2] && reputation[0] == reputation[1]) {
+				if(reputation[0] == 2) {
 					statement = "いまも素晴らしいと思っています";
 				}
-				else if(listss[0] == 1) {
+				else if(reputation[0] == 1) {
 					statement = "いまも普通と思っています";
 				}
 				else {
 					statement = "いまも全然だめ..";
 				}
 			}
-			if(listss[0] != listss[1] && listss[1] != listss[2]) {
+			if(reputation[0] != reputation[1] && reputation[1] != reputation[2]) {
 				statement = "でも、" + statement;
 			}
 			mgs.setText(statement);
@@ -166,7 +166,7 @@ public class vacScript : MonoBehaviour {
 		else if(mission == 11) {
 			mgs.setImage(Resources.Load<Sprite>("image/tachie/わたてんたちえ06"));
 			// A final value of 0 ends the scene on the sad line; 1 or 2 on the relieved one.
-			if(listss[2] != 0) {
+			if(reputation[2] != 0) {
 				mgs.setText("そっか、よかった...");
 			}
 			else {
