@@ -42,7 +42,6 @@ public class BossCtrl : MonoBehaviour
         hpBar.transform.parent = null;
         hpBar.transform.localScale = new Vector3(1, 1, 1);
         hpBar.GetComponent<SpriteRenderer>().size = new Vector2(hp, Screen.height * 0.005f);
-        hpBar.transform.parent = null;
         nowhp = hp;
     }
 
@@ -66,18 +65,18 @@ public class BossCtrl : MonoBehaviour
     {
         // Hits above 90 are ignored entirely for a boss, so a single huge hit cannot remove it.
         if (values > 90 && isBoss) { return; }//death board
-        float nxvalues = values;
-        if (isBoss) { nxvalues /= 3; }//rate
+        float damage = values;
+        if (isBoss) { damage /= 3; }//rate
 
-        if (isDamageDouble) { nxvalues *= 2; }
+        if (isDamageDouble) { damage *= 2; }
 
-        if (nowhp < nxvalues)
+        if (nowhp < damage)
         {
             nowhp = 0;
         }
         else
         {
-            nowhp -= nxvalues;
+            nowhp -= damage;
         }
         // Shrinks the bar to the remaining hp so its width keeps matching nowhp.
         hpBar.GetComponent<SpriteRenderer>().size = new Vector2(nowhp, Screen.height * 0.005f);
@@ -94,14 +93,14 @@ public class BossCtrl : MonoBehaviour
         Debug.DrawRay(this.transform.position + new Vector3(0.0f, 6.0f, 0.0f), new Vector3(distanceValues, 0.0f, 0.0f), Color.blue);
         // The cast distance is one unit shorter than the drawn ray, and only layer 8 (1 << 8) is
         // hit.
-        RaycastHit2D up0 = Physics2D.Raycast(this.transform.position + new Vector3(0.0f, 6.0f, 0.0f), new Vector3(distanceValues, 0.0f, 0.0f), Mathf.Abs(distanceValues) - 1f, 1 << 8);
-        if (up0)
+        RaycastHit2D hit = Physics2D.Raycast(this.transform.position + new Vector3(0.0f, 6.0f, 0.0f), new Vector3(distanceValues, 0.0f, 0.0f), Mathf.Abs(distanceValues) - 1f, 1 << 8);
+        if (hit)
         {
             try
             {
                 // A layer-8 hit that carries no miyakoCtrl throws here, and the empty catch
                 // swallows it.
-                up0.collider.gameObject.GetComponent<miyakoCtrl>().getDamage(this.transform.localScale.x);
+                hit.collider.gameObject.GetComponent<miyakoCtrl>().getDamage(this.transform.localScale.x);
             }
             catch
             {
