@@ -45,21 +45,21 @@ public class cameraFollow : MonoBehaviour
 
     public void setPositionNow()
     {
-        Vector3 hoge = this.transform.position;
-        hoge.x = followPoint.transform.position.x;
-        hoge.y = followPoint.transform.position.y;
-        // camx is half the view width in world units, e.g. 8 for a view 16 wide.
-        float camx = Camera.main.ViewportToWorldPoint(new Vector3(0.5f,0,0)).x - Camera.main.ViewportToWorldPoint( new Vector3(0, 0, 0)).x;
+        Vector3 position = this.transform.position;
+        position.x = followPoint.transform.position.x;
+        position.y = followPoint.transform.position.y;
+        // halfWidth is half the view width in world units, e.g. 8 for a view 16 wide.
+        float halfWidth = Camera.main.ViewportToWorldPoint(new Vector3(0.5f,0,0)).x - Camera.main.ViewportToWorldPoint( new Vector3(0, 0, 0)).x;
         // Clamp so the left edge of the view never goes past BorderLeft; the right edge is kept
         // within BorderRight the same way.
-        if(followPoint.transform.position.x-camx < borderLeft.transform.position.x)
+        if(followPoint.transform.position.x-halfWidth < borderLeft.transform.position.x)
         {
-            hoge.x = borderLeft.transform.position.x + camx;
+            position.x = borderLeft.transform.position.x + halfWidth;
         }
-        else if(followPoint.transform.position.x + camx > borderRight.transform.position.x)
+        else if(followPoint.transform.position.x + halfWidth > borderRight.transform.position.x)
         {
-            hoge.x = borderRight.transform.position.x - camx;
+            position.x = borderRight.transform.position.x - halfWidth;
         }
-        this.transform.position = hoge;
+        this.transform.position = position;
     }
 }
