@@ -485,8 +485,8 @@ public class dollClothCtrl : MonoBehaviour
     /// </summary>
     void setClothAll(int[] ClothParas)
     {
-        int parts = nowSelectedPart;
-        int[] loadCP = partInt;
+        int savedPart = nowSelectedPart;
+        int[] savedPartInt = partInt;
         partInt = ClothParas;
         // Runs part 0 through 12 in order. Each part writes only its own renderers, so the order
         // only matters because every part reads the shared nowSelectedPart.
@@ -497,8 +497,8 @@ public class dollClothCtrl : MonoBehaviour
         }
         // Puts back the previous selection array, so ClothParas does not stay behind as the
         // current state.
-        partInt = loadCP;
-        nowSelectedPart = parts;
+        partInt = savedPartInt;
+        nowSelectedPart = savedPart;
     }
 
     /// <summary>

@@ -41,15 +41,15 @@ public class flyScript : MonoBehaviour
             return;
         }
 
-        var position = tagPoint.transform.position - flyPoint.transform.position;
+        var offset = tagPoint.transform.position - flyPoint.transform.position;
         // Velocity scales with the distance, so the point slows as it closes in; an offset of (1,
         // 0.5) gives velocity (2, 1).
-        r2d.velocity = position * 2f;
+        r2d.velocity = offset * 2f;
 
         // Blend shape 0 takes the absolute horizontal offset and shape 1 the inverted vertical
         // one; an offset of (-0.5, 1) gives weights 10 and -20.
-        float x = Mathf.Abs(position.x * 20f);
-        float y = (position.y * -20f);
+        float x = Mathf.Abs(offset.x * 20f);
+        float y = (offset.y * -20f);
         shape1.SetBlendShapeWeight(0, x);
         shape1.SetBlendShapeWeight(1, y);
         shape2.SetBlendShapeWeight(0, x);

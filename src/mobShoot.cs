@@ -8,8 +8,8 @@ using UnityEngine.UI;
 /// </summary>
 public class mobShoot : MonoBehaviour
 {
-    float mik = -0.3f;
-    float ccg = -0.3f;
+    float stepX = -0.3f;
+    float stepY = -0.3f;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,18 +20,18 @@ public class mobShoot : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        mik += Time.deltaTime;
-        ccg += Time.deltaTime / 3;
+        stepX += Time.deltaTime;
+        stepY += Time.deltaTime / 3;
 
         // The sign of the x scale picks the direction of travel, and it is negated when passed as
         // the knockback side.
         if (this.transform.localScale.x < 0)
         {
-            this.transform.position += new Vector3(mik * -1.0f, ccg, 0.0f);
+            this.transform.position += new Vector3(stepX * -1.0f, stepY, 0.0f);
         }
         else
         {
-            this.transform.position += new Vector3(mik, ccg, 0.0f);
+            this.transform.position += new Vector3(stepX, stepY, 0.0f);
         }
     }
 
