@@ -62,60 +62,60 @@ public class ctrl17 : MonoBehaviour
     /// </summary>
     void ends()
     {
-        if ((staticScript.questList[2] == 21 || staticScript.questList[2] == 21)
+        if (staticScript.questList[2] == 21
             && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(250, 2);
         }
-        else if ((staticScript.questList[3] == 21 || staticScript.questList[3] == 21)
+        else if (staticScript.questList[3] == 21
             && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(250, 3);
         }
 
 
-        else if ((staticScript.questList[2] == 22 || staticScript.questList[2] == 22)
+        else if (staticScript.questList[2] == 22
             && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(250, 2);
         }
-        else if ((staticScript.questList[3] == 22 || staticScript.questList[3] == 22)
+        else if (staticScript.questList[3] == 22
             && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(250, 3);
         }
 
 
-        else if ((staticScript.questList[2] == 23 || staticScript.questList[2] == 23)
+        else if (staticScript.questList[2] == 23
             && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(250, 2);
         }
-        else if ((staticScript.questList[3] == 23 || staticScript.questList[3] == 23)
+        else if (staticScript.questList[3] == 23
             && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(250, 3);
         }
 
 
-        else if ((staticScript.questList[2] == 24 || staticScript.questList[2] == 24)
+        else if (staticScript.questList[2] == 24
             && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(250, 2);
         }
-        else if ((staticScript.questList[3] == 24 || staticScript.questList[3] == 24)
+        else if (staticScript.questList[3] == 24
             && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(250, 3);
         }
 
 
-        else if ((staticScript.questList[2] == 25 || staticScript.questList[2] == 25)
+        else if (staticScript.questList[2] == 25
             && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(250, 2);
         }
-        else if ((staticScript.questList[3] == 25 || staticScript.questList[3] == 25)
+        else if (staticScript.questList[3] == 25
             && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(250, 3);

@@ -24,45 +24,45 @@ public class quest07 : MonoBehaviour
 
         // The else-if chain completes at most one party quest per scene load, checking slot 2
         // before slot 3.
-        if ((staticScript.questList[2] == 5 || staticScript.questList[2] == 5) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        if (staticScript.questList[2] == 5 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             // Each pair of checks (slot 2, then slot 3) is paid to the same questOK, and the only
             // thing that differs between the pairs is the stage and member tested.
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 5 || staticScript.questList[3] == 5) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        else if (staticScript.questList[3] == 5 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 8 || staticScript.questList[2] == 8) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[2] == 8 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 8 || staticScript.questList[3] == 8) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[3] == 8 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 11 || staticScript.questList[2] == 11) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[2] == 11 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 11 || staticScript.questList[3] == 11) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[3] == 11 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 14 || staticScript.questList[2] == 14) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[2] == 14 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 14 || staticScript.questList[3] == 14) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[3] == 14 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 17 || staticScript.questList[2] == 17) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[2] == 17 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 17 || staticScript.questList[3] == 17) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[3] == 17 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 3);
         }

@@ -11,43 +11,43 @@ public class quest08 : MonoBehaviour
     void Start()
     {
         // At most one branch fires, so at most one completion is paid for each scene load.
-        if ((staticScript.questList[2] == 3 || staticScript.questList[2] == 3) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        if (staticScript.questList[2] == 3 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 3 || staticScript.questList[3] == 3) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        else if (staticScript.questList[3] == 3 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 6 || staticScript.questList[2] == 6) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[2] == 6 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 6 || staticScript.questList[3] == 6) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[3] == 6 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 9 || staticScript.questList[2] == 9) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[2] == 9 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 9 || staticScript.questList[3] == 9) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[3] == 9 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 12 || staticScript.questList[2] == 12) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[2] == 12 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 12 || staticScript.questList[3] == 12) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[3] == 12 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 15 || staticScript.questList[2] == 15) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[2] == 15 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 15 || staticScript.questList[3] == 15) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[3] == 15 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 3);
         }

@@ -20,43 +20,43 @@ public class quest13 : MonoBehaviour
             staticScript.questList[1] = -1;
         }
 
-        if ((staticScript.questList[2] == 4 || staticScript.questList[2] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        if (staticScript.questList[2] == 4 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 4 || staticScript.questList[3] == 4) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        else if (staticScript.questList[3] == 4 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 7 || staticScript.questList[2] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[2] == 7 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 7 || staticScript.questList[3] == 7) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[3] == 7 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 10 || staticScript.questList[2] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[2] == 10 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 10 || staticScript.questList[3] == 10) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[3] == 10 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 13 || staticScript.questList[2] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[2] == 13 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 13 || staticScript.questList[3] == 13) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[3] == 13 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
             questOK(150, 3);
         }
-        else if ((staticScript.questList[2] == 16 || staticScript.questList[2] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[2] == 16 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 2);
         }
-        else if ((staticScript.questList[3] == 16 || staticScript.questList[3] == 16) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[3] == 16 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
             questOK(150, 3);
         }

@@ -27,51 +27,51 @@ public class quest15 : MonoBehaviour
         }
 
         // The party quests here grant 300 power, and only the first match is paid.
-        if ((staticScript.questList[2] == 26 || staticScript.questList[2] == 26) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        if (staticScript.questList[2] == 26 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
             questOK(300, 2);
         }
-        else if ((staticScript.questList[3] == 26 || staticScript.questList[3] == 26) && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
+        else if (staticScript.questList[3] == 26 && (staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata"))
         {
 
             questOK(300, 3);
         }
-        else if ((staticScript.questList[2] == 27 || staticScript.questList[2] == 27) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[2] == 27 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
 
             questOK(300, 2);
         }
-        else if ((staticScript.questList[3] == 27 || staticScript.questList[3] == 27) && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
+        else if (staticScript.questList[3] == 27 && (staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana"))
         {
 
             questOK(300, 3);
         }
-        else if ((staticScript.questList[2] == 28 || staticScript.questList[2] == 28) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[2] == 28 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
 
             questOK(300, 2);
         }
-        else if ((staticScript.questList[3] == 28 || staticScript.questList[3] == 28) && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
+        else if (staticScript.questList[3] == 28 && (staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari"))
         {
 
             questOK(300, 3);
         }
-        else if ((staticScript.questList[2] == 29 || staticScript.questList[2] == 29) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[2] == 29 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
 
             questOK(300, 2);
         }
-        else if ((staticScript.questList[3] == 29 || staticScript.questList[3] == 29) && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
+        else if (staticScript.questList[3] == 29 && (staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori"))
         {
 
             questOK(300, 3);
         }
-        else if ((staticScript.questList[2] == 30 || staticScript.questList[2] == 30) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[2] == 30 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
 
             questOK(300, 2);
         }
-        else if ((staticScript.questList[3] == 30 || staticScript.questList[3] == 30) && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
+        else if (staticScript.questList[3] == 30 && (staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon"))
         {
 
             questOK(300, 3);

@@ -34,61 +34,61 @@ public class quest16 : MonoBehaviour {
 
 		// Ids 31 to 35 need a matching companion in either party slot; the first match returns, so
 		// only one of these rewards is paid per start.
-		if(staticScript.questList[2] == 31 || staticScript.questList[2] == 31) {
+		if(staticScript.questList[2] == 31) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 31 || staticScript.questList[3] == 31) {
+		if(staticScript.questList[3] == 31) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 32 || staticScript.questList[2] == 32) {
+		if(staticScript.questList[2] == 32) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 32 || staticScript.questList[3] == 32) {
+		if(staticScript.questList[3] == 32) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 33 || staticScript.questList[2] == 33) {
+		if(staticScript.questList[2] == 33) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 33 || staticScript.questList[3] == 33) {
+		if(staticScript.questList[3] == 33) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 34 || staticScript.questList[2] == 34) {
+		if(staticScript.questList[2] == 34) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 34 || staticScript.questList[3] == 34) {
+		if(staticScript.questList[3] == 34) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 35 || staticScript.questList[2] == 35) {
+		if(staticScript.questList[2] == 35) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 35 || staticScript.questList[3] == 35) {
+		if(staticScript.questList[3] == 35) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
 				questOK(300, 3);
 			}

@@ -28,61 +28,61 @@ public class quest18 : MonoBehaviour {
 
 		// Each companion quest needs the named member in party slot A or B; returning after the
 		// first match pays at most one reward.
-		if(staticScript.questList[2] == 36 || staticScript.questList[2] == 36) {
+		if(staticScript.questList[2] == 36) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 36 || staticScript.questList[3] == 36) {
+		if(staticScript.questList[3] == 36) {
 			if(staticScript.partyMemberA == "Hinata" || staticScript.partyMemberB == "Hinata") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 37 || staticScript.questList[2] == 37) {
+		if(staticScript.questList[2] == 37) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 37 || staticScript.questList[3] == 37) {
+		if(staticScript.questList[3] == 37) {
 			if(staticScript.partyMemberA == "Hana" || staticScript.partyMemberB == "Hana") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 38 || staticScript.questList[2] == 38) {
+		if(staticScript.questList[2] == 38) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 38 || staticScript.questList[3] == 38) {
+		if(staticScript.questList[3] == 38) {
 			if(staticScript.partyMemberA == "Akari" || staticScript.partyMemberB == "Akari") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 39 || staticScript.questList[2] == 39) {
+		if(staticScript.questList[2] == 39) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 39 || staticScript.questList[3] == 39) {
+		if(staticScript.questList[3] == 39) {
 			if(staticScript.partyMemberA == "Koyori" || staticScript.partyMemberB == "Koyori") {
 				questOK(300, 3);
 				return;
 			}
 		}
-		if(staticScript.questList[2] == 40 || staticScript.questList[2] == 40) {
+		if(staticScript.questList[2] == 40) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
 				questOK(300, 2);
 				return;
 			}
 		}
-		if(staticScript.questList[3] == 40 || staticScript.questList[3] == 40) {
+		if(staticScript.questList[3] == 40) {
 			if(staticScript.partyMemberA == "Kanon" || staticScript.partyMemberB == "Kanon") {
 				questOK(300, 3);
 			}
