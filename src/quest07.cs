@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class quest07 : MonoBehaviour
 {
-    bool isin;
+    bool isCompleted;
 
     // Start is called before the first frame update
     void Start()
@@ -15,7 +15,7 @@ public class quest07 : MonoBehaviour
         // -1 marks a slot as done, so this grant is paid only once.
         if (staticScript.questList[1] == 2)
         {
-            isin = true;
+            isCompleted = true;
             staticScript.communicatePower += 50;
             if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
             staticScript.itemsBelongings[staticScript.questReward[1]] += 1;
@@ -68,7 +68,7 @@ public class quest07 : MonoBehaviour
         }
 
         // The effect plays once, even if both the slot-1 and the party quest were completed.
-        if (isin)
+        if (isCompleted)
         {
             Instantiate(Resources.Load("object/AudioComplete"), transform);
             Instantiate(Resources.Load("object/eff/TextComplete"), GameObject.Find("Canvas").transform);
@@ -81,7 +81,7 @@ public class quest07 : MonoBehaviour
     /// </summary>
     void questOK(int communicatePower, int slot)
     {
-        isin = true;
+        isCompleted = true;
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
         staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;

@@ -7,13 +7,13 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class quest13 : MonoBehaviour
 {
-    bool isin;
+    bool isCompleted;
     // Start is called before the first frame update
     void Start()
     {
         if (staticScript.questList[1] == 1)
         {
-            isin = true;
+            isCompleted = true;
             staticScript.communicatePower += 50;
             if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
             staticScript.itemsBelongings[staticScript.questReward[1]] += 1;
@@ -61,8 +61,8 @@ public class quest13 : MonoBehaviour
             questOK(150, 3);
         }
 
-        // isin joins both sources so the effects play only once.
-        if (isin)
+        // isCompleted joins both sources so the effects play only once.
+        if (isCompleted)
         {
             Instantiate(Resources.Load("object/AudioComplete"), transform);
             Instantiate(Resources.Load("object/eff/TextComplete"), GameObject.Find("Canvas").transform);
@@ -74,7 +74,7 @@ public class quest13 : MonoBehaviour
     /// </summary>
     void questOK(int communicatePower, int slot)
     {
-        isin = true;
+        isCompleted = true;
         staticScript.communicatePower += communicatePower;
         if (staticScript.communicatePower > 999) { staticScript.communicatePower = 999; }
         staticScript.itemsBelongings[staticScript.questReward[slot]] += 1;
