@@ -27,8 +27,8 @@ public class KanonFinalSkill : MonoBehaviour
 
         if(collision.tag == "player")
         {
-            // Enter and exit are counted separately, which lets overlapping areas stack; what
-            // miyakoCtrl does with the counts is not shown here.
+            // Enter and exit are counted separately, which lets overlapping areas stack;
+            // miyakoCtrl ignores hits while the two counts differ.
             collision.gameObject.GetComponent<miyakoCtrl>().isTmpInvicIn += 1;
         }
     }
